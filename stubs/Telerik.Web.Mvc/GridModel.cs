@@ -12,7 +12,7 @@ namespace Telerik.Web.Mvc {
             Total = data.Cast<object>().Count();
         }
 
-        public IEnumerable Data { get; set; }
-        public int Total { get; set; }
+        public IEnumerable Data { get; private set; }
+        public int Total { get; private set; }
     }
 }

@@ -1,4 +1,5 @@
 // Stands in for Telerik Extensions for ASP.NET MVC, which no registry here serves.
+using System;
 using System.Linq;
 using System.Linq.Expressions;
 
@@ -38,8 +39,8 @@ namespace Telerik.Web.Mvc.Extensions {
                 .Call("Take", Expression.Constant(size));
         }
 
-        static IQueryable Call(this IQueryable source, string method, Expression argument, params System.Type[] keyTypes) {
-            System.Type[] types = new[] { source.ElementType }.Concat(keyTypes).ToArray();
+        static IQueryable Call(this IQueryable source, string method, Expression argument, params Type[] keyTypes) {
+            Type[] types = new[] { source.ElementType }.Concat(keyTypes).ToArray();
             return source.Provider.CreateQuery(
                 Expression.Call(typeof(Queryable), method, types, source.Expression, argument));
         }
