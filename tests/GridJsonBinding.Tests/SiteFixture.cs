@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.Net;
 
 namespace GridJsonBinding.Tests;
 
@@ -18,12 +19,15 @@ public sealed class SiteFixture : IDisposable {
         site = Process.Start(new ProcessStartInfo(Path.Combine(root, "run")) { WorkingDirectory = root })!;
         for (DateTime end = DateTime.Now.AddMinutes(3); ; Thread.Sleep(500)) {
             try {
-                Client.GetAsync("").Wait();
-                return;
-            } catch (AggregateException) when (DateTime.Now < end && !site.HasExited) {
-            } catch {
+                // nginx answers Bad Gateway until Mono's server listens.
+                if (Client.GetAsync("").Result.StatusCode != HttpStatusCode.BadGateway) {
+                    return;
+                }
+            } catch (AggregateException) {
+            }
+            if (DateTime.Now > end || site.HasExited) {
                 Dispose();
-                throw;
+                throw new TimeoutException("the site did not answer");
             }
         }
     }
